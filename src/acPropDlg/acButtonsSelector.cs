@@ -8,7 +8,6 @@ using Cyritra.acControls;
 
 namespace Cyritra.acPropDlg
 {
-    public delegate void OnChangeAttributeValue(acAttribute aacAttribute);
 
     /// <summary>
     /// Shows one image button for each enumerated value and keeps exactly one of them pushed.

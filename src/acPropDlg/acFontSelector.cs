@@ -219,6 +219,28 @@ namespace Cyritra.acPropDlg
             return true;
         }
 
+
+        /// <summary>
+        /// Inverse of ParseFontToStr: "Arial,12,700,0,0," gives bold 12pt Arial. A weight of 700
+        /// or more is bold; italic and underline are on when "1". Text that does not hold the five
+        /// fields, such as "", yields null and false.
+        /// </summary>
+        private bool ParseStrToFont(string aFontString, out Font aFont)
+        {
+            aFont = null;
+            string[] lFields = aFontString.Split(',');
+            if (lFields.Length < 5)
+                return false;
+            FontStyle lStyle = FontStyle.Regular;
+            if (int.Parse(lFields[2]) >= 700)
+                lStyle |= FontStyle.Bold;
+            if (lFields[3] == "1")
+                lStyle |= FontStyle.Italic;
+            if (lFields[4] == "1")
+                lStyle |= FontStyle.Underline;
+            aFont = new Font(lFields[0], Convert.ToSingle(lFields[1]), lStyle);
+            return true;
+        }
         #endregion
 
         #region IacPropertyEditor Members

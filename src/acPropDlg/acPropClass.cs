@@ -6,7 +6,6 @@ using ACPDFCREACTIVEX;
 
 namespace Cyritra.acPropDlg
 {
-    public delegate void OnObjectChangedHandler(IacObject aacObject);
     /// <summary>
     /// Binds one selected document object to a tab control. Its attributes are grouped by
     /// translated category, one tab per category, and each attribute gets an editor placed under a
@@ -161,6 +160,19 @@ namespace Cyritra.acPropDlg
             get
             {
                 return facPropCtrl;
+            }
+        }
+
+        /// <summary>
+        /// Binds to the control's document, so that a change of its selected object shows that
+        /// object.
+        /// </summary>
+        public AxACPDFCREACTIVEX.AxPDFCreactiveX AxPDFCreactiveX
+        {
+            set
+            {
+                fPDFCreactiveX = (PDFCreactiveX)value.GetOcx();
+                fPDFCreactiveX.SelectedObjectChange += new SelectedObjectChangeEventHandler(fPDFCreactiveX_SelectedObjectChange);
             }
         }
 

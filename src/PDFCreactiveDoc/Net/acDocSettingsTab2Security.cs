@@ -6,10 +6,6 @@ namespace PDFCreactiveDoc.Net
 	using System.ComponentModel;
 	using System.Drawing;
 	using System.Windows.Forms;
-	using AxACPDFCREACTIVEXLib;
-	using acDropDownControl;
-	using acTrackBar;
-	using acTripleStateCheckBox;
 
 	public class acDocSettingsTab2Security : acDocSettingsTab
 	{
