@@ -5,6 +5,8 @@ using AxACPDFCREACTIVEX;
 using PDFCreactiveDoc.Net;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PDFCreactiveDoc.Tests
 {
     public class PropertiesWindowTests

@@ -155,12 +155,12 @@ namespace Cyritra.acPropDlg
                     lButton.Text = lAlias;
                     lButton.Height = 23;
                     lButton.Width = 50;
+                    lRowHeight = Math.Max(lRowHeight, lButton.Height);
                 }
 
                 // When there are more than 5 aliases, indices 4 and up take the second row at y
-                // lRowHeight and the rest stay on row 0. The left edge resets to the right border
-                // once fAliases.Length - i equals 4. lRowHeight is only the tallest image seen so
-                // far, which is why the rows can overlap.
+                // lRowHeight, the tallest button so far, and the rest stay on row 0. The left edge
+                // resets to the right border at row 0's first button, index 3.
                 if(fAliases.Length > cMaxButtonsInFirstRow)
                 {
                     if (i + 1 > cMaxButtonsInFirstRow - 1)
@@ -171,7 +171,7 @@ namespace Cyritra.acPropDlg
                     {
                         lActualTop = 0;
                     }
-                    if (fAliases.Length - i == cMaxButtonsInFirstRow - 1)
+                    if (i == cMaxButtonsInFirstRow - 2)
                     {
                         lActualLeft = this.Width;
                     }

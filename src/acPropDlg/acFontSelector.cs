@@ -115,6 +115,7 @@ namespace Cyritra.acPropDlg
 
         private void UpdateControls()
         {
+            fbSelectFont.Font = fValue;
         }
 
         #region IacFontEditor Members
