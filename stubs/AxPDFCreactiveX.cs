@@ -16,6 +16,7 @@ namespace AxACPDFCREACTIVEX
         {
             fList.Dock = DockStyle.Fill;
             fList.DrawMode = DrawMode.OwnerDrawVariable;
+            fList.IntegralHeight = false;
             fList.MeasureItem += fList_MeasureItem;
             fList.DrawItem += fList_DrawItem;
             fList.SelectedIndexChanged += delegate { fOcx.SelectedObject = fList.SelectedItem; };
