@@ -95,6 +95,18 @@ namespace ACPDFCREACTIVEX
         public event EventHandler ObjectRefresh;
 
         public List<acObject> Objects { get { return fObjects; } }
+
+        /// <summary>
+        /// The document's security settings: protection level (0 none, 1 40 bit, 2 128 bit
+        /// encryption), owner and user passwords, and what the user may do.
+        /// </summary>
+        public int ProtectionLevel { get; set; }
+        public string OwnerPassword { get; set; }
+        public string UserPassword { get; set; }
+        public bool EnableChanging { get; set; }
+        public bool EnablePrinting { get; set; }
+        public bool EnableCopying { get; set; }
+        public bool EnableModifyingFields { get; set; }
         public string FileName { get; private set; }
 
         /// <summary>

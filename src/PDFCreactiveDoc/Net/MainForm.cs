@@ -40,6 +40,13 @@ namespace PDFCreactiveDoc.Net
       }
       fFloatForm = new FloatForm();
       fFloatForm.Initialize(fPDF);
+      MenuStrip lMenu = new MenuStrip();
+      lMenu.Items.Add("Document Settings\u2026", null, delegate
+      {
+        using (acDocSettingsDialog lDialog = new acDocSettingsDialog(fPDF))
+          lDialog.ShowDialog(this);
+      });
+      Controls.Add(lMenu);
     }
 
     private acPDFCreactiveDocPanel AddPanel(string aTitle, DockStyle aDock)

@@ -282,9 +282,48 @@ namespace PDFCreactiveDoc.Net
 					comboBoxDocumentProtection.Items.Add(pStr);
 				}
 			}
-			// Runs only after the combo is filled; with false it presumably copies stored settings
-			// into the controls, which needs the items to exist.
+			// Runs only after the combo is filled; with false it copies stored settings into the
+			// controls, which needs the items to exist.
 			this.UpdateData(false);
+		}
+
+		/// <summary>
+		/// With false, shows the document's protection level, passwords and permissions. With true,
+		/// writes them back into the document, unless a password and its confirmation differ: that is
+		/// told in a message box, nothing is written and false is returned.
+		/// </summary>
+		public override bool UpdateData(bool aSaveAndValidate)
+		{
+			ACPDFCREACTIVEX.PDFCreactiveX pdf = (ACPDFCREACTIVEX.PDFCreactiveX)this.m_pdf.GetOcx();
+			if(!aSaveAndValidate)
+			{
+				foreach(StringsLinkedList item in comboBoxDocumentProtection.Items)
+				{
+					if(item.theEnumVal == pdf.ProtectionLevel)
+						comboBoxDocumentProtection.SelectedItem = item;
+				}
+				textBoxOwnerPassword.Text = textBoxOwnerPasswordConfirm.Text = pdf.OwnerPassword;
+				textBoxUserPassword.Text = textBoxUserPasswordConfirm.Text = pdf.UserPassword;
+				checkBoxChanging.Checked = pdf.EnableChanging;
+				checkBoxPrinting.Checked = pdf.EnablePrinting;
+				checkBoxCopying.Checked = pdf.EnableCopying;
+				checkBoxModifyingFields.Checked = pdf.EnableModifyingFields;
+				return true;
+			}
+			if(textBoxOwnerPassword.Text != textBoxOwnerPasswordConfirm.Text || textBoxUserPassword.Text != textBoxUserPasswordConfirm.Text)
+			{
+				MessageBox.Show(this, "The password and its confirmation differ.", "Security", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return false;
+			}
+			if(comboBoxDocumentProtection.SelectedItem != null)
+				pdf.ProtectionLevel = (int)((StringsLinkedList)comboBoxDocumentProtection.SelectedItem).theEnumVal;
+			pdf.OwnerPassword = textBoxOwnerPassword.Text;
+			pdf.UserPassword = textBoxUserPassword.Text;
+			pdf.EnableChanging = checkBoxChanging.Checked;
+			pdf.EnablePrinting = checkBoxPrinting.Checked;
+			pdf.EnableCopying = checkBoxCopying.Checked;
+			pdf.EnableModifyingFields = checkBoxModifyingFields.Checked;
+			return true;
 		}
 
 
