@@ -355,6 +355,9 @@ namespace Cyritra.acControls
                         {
                             acGradientButton lGradientButton = new acGradientButton();
                             lButton = lGradientButton;
+                            // Sized first: each colour setter draws a gradient bitmap at the
+                            // button's size, which cannot be empty.
+                            lGradientButton.Size = new Size(fTabButtonsWidth, fTabButtonsHeight);
                             lGradientButton.Text = lCategory;
                             lGradientButton.GradientDirection = fTabButtonsGradientDirection;
                             lGradientButton.PushedColor1 = fTabButtonPushedGradientColor1;

@@ -91,7 +91,7 @@ namespace Cyritra.acPropDlg
 		public bool ReadOnly
 		{
 			get { return fReadOnly; }
-			set { fReadOnly = !value; }
+			set { fReadOnly = value; }
 		}
 
 		/// <summary>
