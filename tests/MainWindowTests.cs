@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
 using ACPDFCREACTIVEX;
 using Cyritra.acControls;
 using PDFCreactiveDoc.Net;
@@ -28,6 +30,19 @@ namespace PDFCreactiveDoc.Tests
             Assert.True(lWindow.OpenDocument(PropertiesWindowTests.Sample));
             Assert.Equal(new[] { "Pre", PropertiesWindowTests.Sample, "Post" }, lPlugin.Calls);
             Assert.Equal(2, lDocument.Objects.Count);
+
+            lWindow.Show();
+            Application.DoEvents();
+            FloatForm lProperties = Assert.IsType<FloatForm>(lWindow.OwnedForms[0]);
+            lDocument.SelectedObject = lDocument.Objects[1];
+            lProperties.Close();
+            Assert.False(lProperties.Visible);
+            foreach (ToolStripItem lItem in lWindow.Controls.OfType<MenuStrip>().Single().Items)
+                if (lItem.Text == "Properties")
+                    lItem.PerformClick();
+            Assert.True(lProperties.Visible);
+            Assert.Equal("Properties for Rectangle", lProperties.Text);
+            lWindow.Close();
 
             RecordingPlugin lRefusing = new RecordingPlugin { Answer = false };
             MainForm lOther = new MainForm(new RecordingPlugin(), lRefusing);

@@ -46,6 +46,7 @@ namespace PDFCreactiveDoc.Net
         using (acDocSettingsDialog lDialog = new acDocSettingsDialog(fPDF))
           lDialog.ShowDialog(this);
       });
+      lMenu.Items.Add("Properties", null, delegate { fFloatForm.Show(); });
       Controls.Add(lMenu);
     }
 
