@@ -154,7 +154,7 @@ namespace ACPDFCREACTIVEX
                 lAttribute.Type = (acAttrubuteType)int.Parse(lFields[1]);
                 lAttribute.Category = lFields[2][0];
                 lAttribute.Options = int.Parse(lFields[3]);
-                lAttribute.Value = ParseValue(int.Parse(lFields[1]), lFields[4]);
+                lAttribute.Value = ParseValue((int)lAttribute.Type, lFields[4]);
                 lAttribute.Values = lFields[5];
                 lObject.Attributes.Add(lAttribute);
             }

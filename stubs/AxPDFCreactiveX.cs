@@ -51,7 +51,8 @@ namespace AxACPDFCREACTIVEX
             acObject lObject = (acObject)fList.Items[e.Index];
             Brush lBrush = new SolidBrush(e.ForeColor);
             float lTop = e.Bounds.Top + 2;
-            e.Graphics.DrawString(lObject.Name, new Font(fList.Font, FontStyle.Bold), lBrush, e.Bounds.Left, lTop);
+            using (Font lBold = new Font(fList.Font, FontStyle.Bold))
+                e.Graphics.DrawString(lObject.Name, lBold, lBrush, e.Bounds.Left, lTop);
             foreach (acAttribute lAttribute in lObject.Attributes)
             {
                 lTop += fList.Font.Height;
