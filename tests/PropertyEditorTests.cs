@@ -71,6 +71,23 @@ namespace PDFCreactiveDoc.Tests
                 Editors(lForm, "Graphics").Select(e => e.Text));
             // InternalId is hidden by option bit 1 and Tag has no metadata.
             Assert.Equal(new[] { "Behaviour", "Visible" }, Editors(lForm, "Advanced").Select(e => e.Text));
+            Assert.All(Editors(lForm, "Graphics").OfType<acSplitter>(), h => Assert.True(h.Font.Bold));
+        }
+
+        [Fact]
+        public void EditorBackgroundFollowsItsSizeAndItsParentsImage()
+        {
+            acGradientPanel lPanel = new acGradientPanel { Size = new Size(300, 100), Color1 = Color.Red, Color2 = Color.Red };
+            acTextBox lBox = new acTextBox();
+            lPanel.Controls.Add(lBox);
+            Assert.Equal(Color.Red.ToArgb(), ((Bitmap)lBox.Image).GetPixel(5, 5).ToArgb());
+
+            lBox.Width = 250;
+            lPanel.Color1 = Color.Blue;
+            lPanel.Color2 = Color.Blue;
+
+            Assert.Equal(lBox.ClientSize, lBox.Image.Size);
+            Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)lBox.Image).GetPixel(5, 5).ToArgb());
         }
 
         [Fact]
@@ -135,6 +152,9 @@ namespace PDFCreactiveDoc.Tests
             lCombo.Init(lEnum, false, 0, 0);
             ((IacEnumEditor)lCombo).Value = 2;
             Assert.Equal(2, lEnum.Value);
+            ((IacEnumEditor)lCombo).Value = 7;
+            Assert.Equal(2, lEnum.Value);
+            Assert.Equal(-1, ((IacEnumEditor)lCombo).Value);
             acAttribute lFixedEnum = Attr(EAttributeTypes.ATTR_ENUM, 0, "/0Solid/1Dashed/2Dotted");
             lCombo = new acComboBox();
             lCombo.Init(lFixedEnum, true, 0, 0);
@@ -205,6 +225,22 @@ namespace PDFCreactiveDoc.Tests
             lFont.Value = "changed";
             lFontSelector.CancelEdition();
             Assert.Equal("Arial,12,700,0,0,", lFont.Value);
+
+            // Sizes keep a decimal point where the culture writes a comma.
+            System.Globalization.CultureInfo lCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                lFontSelector.Init(Attr(EAttributeTypes.ATTR_FONT, "Arial,10.5,400,0,0,"), false, 0, 0);
+                Assert.Equal(10.5f, lFontSelector.Value.Size);
+                object[] lArguments = { lFontSelector.Value, null };
+                typeof(acFontSelector).GetMethod("ParseFontToStr", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lFontSelector, lArguments);
+                Assert.EndsWith(",10.5,400,0,0,", (string)lArguments[1]);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = lCulture;
+            }
         }
 
         [Fact]
@@ -219,6 +255,20 @@ namespace PDFCreactiveDoc.Tests
             Assert.Equal(lByText["D"].Top + 23, lByText["F"].Top);
             Assert.Equal(lByText["D"].Top, lByText["A"].Top);
             Assert.Equal(lByText["F"].Top, lByText["E"].Top);
+        }
+
+        [Fact]
+        public void ButtonsSelectorPushesTheButtonOfTheValueOrIndexSet()
+        {
+            acAttribute lSize = Attr(EAttributeTypes.ATTR_ENUM, 10, "/10Small/20Big");
+            acButtonsSelector lButtons = new acButtonsSelector();
+            lButtons.Init(lSize, false, 0, 0);
+
+            lButtons.Value = 20;
+            Assert.Equal(new[] { "Big" }, lButtons.Controls.OfType<acImageButton>().Where(b => b.ButtonState == ButtonState.Pushed).Select(b => b.Text));
+            lButtons.Index = 0;
+            Assert.Equal(10, lSize.Value);
+            Assert.Equal(new[] { "Small" }, lButtons.Controls.OfType<acImageButton>().Where(b => b.ButtonState == ButtonState.Pushed).Select(b => b.Text));
         }
 
         private class AttributeTable : acAttributeData

@@ -29,10 +29,11 @@ namespace Cyritra.acPropDlg
 		protected override void OnPaint(PaintEventArgs pe)
 		{
 			base.OnPaint(pe);
-			// The swatch is the clip rectangle inset by cMarginX/cMarginY on every side, so a
-			// 40x20 clip gives a 34x14 swatch at offset (3,3) and the button face shows as a
+			// The swatch is the client area inset by cMarginX/cMarginY on every side, so a
+			// 40x20 button gives a 34x14 swatch at offset (3,3) and the button face shows as a
 			// border.
-			pe.Graphics.FillRectangle(new SolidBrush(ForeColor), new Rectangle(new Point(pe.ClipRectangle.Location.X + cMarginX, pe.ClipRectangle.Location.Y + cMarginY), new Size(pe.ClipRectangle.Width - (2 * cMarginX), pe.ClipRectangle.Height - (2 * cMarginY))));
+			using (SolidBrush lBrush = new SolidBrush(ForeColor))
+				pe.Graphics.FillRectangle(lBrush, new Rectangle(new Point(ClientRectangle.Location.X + cMarginX, ClientRectangle.Location.Y + cMarginY), new Size(ClientRectangle.Width - (2 * cMarginX), ClientRectangle.Height - (2 * cMarginY))));
 		}
 
 		protected override void OnClick(EventArgs e)
@@ -41,10 +42,10 @@ namespace Cyritra.acPropDlg
 			// The dialog opens on the colour currently shown, not the initial value, so repeated
 			// edits start from the last choice.
 			fColorDialog.Color = this.ForeColor;
-			fColorDialog.ShowDialog();
-            ((IacColorEditor)this).Value = fColorDialog.Color;
-			if (ChangeAttributeValue != null)
-				ChangeAttributeValue(facAttribute);
+			// The Value setter writes the attribute and notifies listeners; a cancelled dialog
+			// changes nothing.
+			if (fColorDialog.ShowDialog() == DialogResult.OK)
+				((IacColorEditor)this).Value = fColorDialog.Color;
 		}
 
 		#region "IacColorEditor Members"
@@ -222,6 +223,7 @@ namespace Cyritra.acPropDlg
 	{
 		bool fReadOnly;
 		int fInitialValue;
+		object fInitialAttributeValue;
         acAttribute facAttribute;
         string[] fAliases;
 		private System.ComponentModel.IContainer components;
@@ -283,15 +285,18 @@ namespace Cyritra.acPropDlg
 
 		int IacEnumEditor.Value
 		{
-			get { return fValues[fComboBox.SelectedIndex]; }
+			// Returns -1 when nothing is selected.
+			get { return fComboBox.SelectedIndex >= 0 ? fValues[fComboBox.SelectedIndex] : -1; }
 			// Unlike a user selection, this setter updates the attribute without notifying
-			// listeners.
+			// listeners. A value that is not in the list clears the selection and leaves the
+			// attribute unchanged.
 			set
 			{
 				if (!fReadOnly)
 				{
 					fComboBox.SelectedIndex = fValues.IndexOf(value);
-					facAttribute.Value = fValues[fComboBox.SelectedIndex];
+					if (fComboBox.SelectedIndex >= 0)
+						facAttribute.Value = fValues[fComboBox.SelectedIndex];
 				}
 			}
 		}
@@ -315,7 +320,7 @@ namespace Cyritra.acPropDlg
 		{
             if (!fReadOnly)
             {
-                facAttribute.Value = fInitialValue;
+                facAttribute.Value = fInitialAttributeValue;
                 if (ChangeAttributeValue != null)
                     ChangeAttributeValue(facAttribute);
             }
@@ -345,6 +350,8 @@ namespace Cyritra.acPropDlg
                     default:
 
 						facAttribute = aacAttribute;
+						// CancelEdition writes this back, even when it is null or not listed.
+						fInitialAttributeValue = facAttribute.Value;
 						this.InitItems(facAttribute.Name, facAttribute.Values);
 						if (facAttribute.Value != null)
 						{

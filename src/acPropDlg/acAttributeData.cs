@@ -36,7 +36,7 @@ namespace Cyritra.acPropDlg
             Assembly lexecutingAssembly = Assembly.GetExecutingAssembly();
             try
             {
-                Stream lattributesXmlStream = lexecutingAssembly.GetManifestResourceStream(cAttributesXml);
+                using (Stream lattributesXmlStream = lexecutingAssembly.GetManifestResourceStream(cAttributesXml))
                 if (lattributesXmlStream != null)
                 {
                     XmlSerializer ldeserializer = new XmlSerializer(typeof(DataTable));

@@ -29,6 +29,7 @@ namespace Cyritra.acPropDlg
         public const int fMinimalHeight = 25;
         private const int cTopMargin = 2;
         private int fLeftButtonsLimit;
+        private bool fButtonsBelowLabel;
 
         private System.ComponentModel.IContainer components = null;
         private acLabel fLabel;
@@ -242,7 +243,7 @@ namespace Cyritra.acPropDlg
                         {
                             ChangeAttributeValue(facAttribute);
                         }
-                        UpdateInternals(fCurrentIndex);
+                        UpdateInternals(fValues[fCurrentIndex]);
                     }
                     else
                     {
@@ -293,7 +294,7 @@ namespace Cyritra.acPropDlg
                             }
 
                         }
-                        UpdateInternals(fCurrentIndex);
+                        UpdateInternals(value);
                     }
                     else
                     {
@@ -388,13 +389,14 @@ namespace Cyritra.acPropDlg
 
         /// <summary>
         /// When the label extends past the leftmost button, every button moves below the label and
-        /// the control grows to match. The Text setter calls this as well, so a second overlapping
-        /// text shifts the buttons down again.
+        /// the control grows to match. The Text setter calls this as well; buttons already moved
+        /// stay where they are.
         /// </summary>
         private void CheckTextOverlap()
         {
-            if (fLabel.Width > fLeftButtonsLimit)
+            if (!fButtonsBelowLabel && fLabel.Width > fLeftButtonsLimit)
             {
+                fButtonsBelowLabel = fButtons.Count > 0;
                 foreach (acImageButton lButton in fButtons)
                 {
                     lButton.Top += (fLabel.Top + fLabel.Height + cTopMargin);

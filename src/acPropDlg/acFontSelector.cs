@@ -204,7 +204,7 @@ namespace Cyritra.acPropDlg
                 return false;
 
             aFontString = aFont.Name + ",";
-            aFontString += Convert.ToString((float)aFont.Size) + ",";
+            aFontString += Convert.ToString((float)aFont.Size, System.Globalization.CultureInfo.InvariantCulture) + ",";
 
             // Bold is written as weight 700 and anything else as 400. No other weights are
             // produced.
@@ -239,7 +239,7 @@ namespace Cyritra.acPropDlg
                 lStyle |= FontStyle.Italic;
             if (lFields[4] == "1")
                 lStyle |= FontStyle.Underline;
-            aFont = new Font(lFields[0], Convert.ToSingle(lFields[1]), lStyle);
+            aFont = new Font(lFields[0], Convert.ToSingle(lFields[1], System.Globalization.CultureInfo.InvariantCulture), lStyle);
             return true;
         }
         #endregion

@@ -142,10 +142,6 @@ namespace Cyritra.acPropDlg
                     // ArgumentOutOfRangeException from NumericUpDown.
                     fNumericUpDown.Value = (decimal)value;
                     SetAttributeValue((decimal)value);
-                    if (ChangeAttributeValue != null)
-                    {
-                        ChangeAttributeValue(facAttribute);
-                    }
                     EnableEvents();
                 }
             }
@@ -171,10 +167,6 @@ namespace Cyritra.acPropDlg
                     DisableEvents();
                     fNumericUpDown.Value = (decimal)value;
                     SetAttributeValue((decimal)value);
-                    if (ChangeAttributeValue != null)
-                    {
-                        ChangeAttributeValue(facAttribute);
-                    }
                     EnableEvents();
                 }
             }

@@ -108,8 +108,8 @@ namespace Cyritra.acPropDlg
         private int fPrevUndoEnabled;
         /// <summary>
         /// A non-null object gets UndoEnabled forced to 1 while shown, and its previous value is
-        /// kept so it can be restored when another object replaces it. Setting null only drops the
-        /// reference: the outgoing object keeps UndoEnabled = 1 and the panel is not rebuilt.
+        /// kept so it can be restored when another object, or null, replaces it. Setting null
+        /// does not rebuild the panel.
         /// </summary>
         public IacObject acObject
         {
@@ -129,7 +129,13 @@ namespace Cyritra.acPropDlg
                     DoSelectObject();
                 }
                 else
+                {
+                    if (fObject != null)
+                    {
+                        fObject.UndoEnabled = fPrevUndoEnabled;
+                    }
                     fObject = value;
+                }
             }
 
             get
@@ -357,7 +363,9 @@ namespace Cyritra.acPropDlg
                 System.IO.Stream aStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Cyritra.acControls.TabImages." + "TabButton" + "_" + aImageType.ToString() + "_v5.5.bmp");
                 // Copied into a second Bitmap because GDI+ needs the source stream to stay open
                 // for a bitmap created from it, and the stream is closed next.
-                System.Drawing.Bitmap aBitmap = new System.Drawing.Bitmap(new System.Drawing.Bitmap(aStream));
+                System.Drawing.Bitmap aSource = new System.Drawing.Bitmap(aStream);
+                System.Drawing.Bitmap aBitmap = new System.Drawing.Bitmap(aSource);
+                aSource.Dispose();
                 aStream.Close();
                 return aBitmap;
             }

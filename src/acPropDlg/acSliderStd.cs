@@ -73,8 +73,6 @@ namespace Cyritra.acPropDlg
                 fEventsEnabled = false;
                 fNumericUpDown.Value = (decimal)fTrackBar.Position;
                 UpdateAttribute((double)fNumericUpDown.Value);
-                if (ChangeAttributeValue != null)
-                    ChangeAttributeValue(facAttribute);
                 fEventsEnabled = true;
             }
         }
@@ -84,12 +82,13 @@ namespace Cyritra.acPropDlg
             set
             {
                 // NumericUpDown.Value throws ArgumentOutOfRangeException outside Minimum..Maximum,
-                // so this must lie within the range set in Init.
+                // so this must lie within the range set in Init. The handlers are kept out, so the
+                // attribute is written and listeners notified once.
+                DisableEvents();
                 fNumericUpDown.Value = (decimal)value;
                 fTrackBar.Position = (int)Math.Round(value);
+                EnableEvents();
                 UpdateAttribute(value);
-                if (ChangeAttributeValue != null)
-                    ChangeAttributeValue(facAttribute);
             }
             get
             {
@@ -101,8 +100,10 @@ namespace Cyritra.acPropDlg
         {
             set
             {
+                DisableEvents();
                 fNumericUpDown.Value = (int)Math.Round((double)value);
                 fTrackBar.Position = (int)Math.Round((double)value);
+                EnableEvents();
                 UpdateAttribute((double)value);
             }
             get
@@ -183,7 +184,7 @@ namespace Cyritra.acPropDlg
                     break;
             }
             fNumericUpDown.Value = (decimal)fInitialValue;
-            fTrackBar.Position = (int)fInitialValue;
+            fTrackBar.Position = (int)Math.Round(fInitialValue);
             fEventsEnabled = true;
         }
 

@@ -33,6 +33,8 @@ namespace Cyritra.acPropDlg
             // The line sits 5 px below the text height and runs 20 px past the right edge, where
             // it is clipped.
             pe.Graphics.DrawLine(aPen, 2, (int)aSizeF.Height + aMarginTop, Width + aGap, (int)aSizeF.Height + aMarginTop);
+            aPen.Dispose();
+            aBrush.Dispose();
         }
 
         /// <summary>
@@ -81,7 +83,7 @@ namespace Cyritra.acPropDlg
             // 
             // acSplitter
             // 
-            this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "acSplitter";
             this.Position = new System.Drawing.Point(15, 15);
             this.ResumeLayout(false);

@@ -32,7 +32,9 @@ namespace Cyritra.acPropDlg
             try
             {
                 Stream lImageStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(acTools.cPrefixForImages + aImageName + ".png");
-                Bitmap lBitmap = new Bitmap(new Bitmap(lImageStream));
+                Bitmap lSource = new Bitmap(lImageStream);
+                Bitmap lBitmap = new Bitmap(lSource);
+                lSource.Dispose();
                 lImageStream.Close();
                 return lBitmap;
             }

@@ -8,6 +8,8 @@ namespace Cyritra.acPropDlg
 	public class selneVioControl : UserControl, acControls.IHasImage
 	{
     System.Drawing.Image fBackGroundImage;
+    System.Drawing.Image fBackGroundSource;
+    System.Drawing.Color fBackGroundColor;
     #region "Constructor/Destructors"
     public selneVioControl()
     {
@@ -21,6 +23,8 @@ namespace Cyritra.acPropDlg
       {
         components.Dispose();
       }
+      if (disposing && fBackGroundImage != null)
+        fBackGroundImage.Dispose();
       base.Dispose(disposing);
     }
     #endregion
@@ -106,19 +110,24 @@ namespace Cyritra.acPropDlg
     }
     private void CheckBackgroundImage()
     {
-      // Built once on first use and reused by every later paint and by Image.
-      if (this.fBackGroundImage == null)
+      System.Drawing.Image oParentImage = null;
+      if (this.Parent is acControls.IHasImage)
       {
-        
+        oParentImage = (this.Parent as acControls.IHasImage).Image;
+      }
+      // Built on first use and reused by every later paint and by Image, until the size, the
+      // colour or the parent's image it was made from changes.
+      if (this.fBackGroundImage == null || this.fBackGroundImage.Size != this.ClientSize
+        || this.fBackGroundSource != oParentImage || this.fBackGroundColor != this.BackColor)
+      {
+        if (this.fBackGroundImage != null)
+          this.fBackGroundImage.Dispose();
         // A zero client width or height makes the Bitmap constructor throw.
         this.fBackGroundImage = new System.Drawing.Bitmap(this.ClientSize.Width,this.ClientSize.Height );
+        this.fBackGroundSource = oParentImage;
+        this.fBackGroundColor = this.BackColor;
 
         System.Drawing.Graphics oGr = System.Drawing.Graphics.FromImage(fBackGroundImage);
-        System.Drawing.Image oParentImage = null;
-        if (this.Parent is acControls.IHasImage)
-        {
-          oParentImage = (this.Parent as acControls.IHasImage).Image;
-        }
         if (oParentImage != null)
         {
           // Copies the parent's pixels under this panel into its own bitmap so the panel blends
@@ -132,6 +141,7 @@ namespace Cyritra.acPropDlg
           System.Drawing.Brush oBr = new System.Drawing.SolidBrush(this.BackColor);
           System.Drawing.Rectangle oRect = new System.Drawing.Rectangle(0, 0, this.Width, this.Height);
           oGr.FillRectangle(oBr, oRect);
+          oBr.Dispose();
         }
         oGr.Dispose();
       }
