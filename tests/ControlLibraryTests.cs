@@ -16,6 +16,7 @@ namespace PDFCreactiveDoc.Tests
         {
             public int ThumbX { get { return GetImagePosition(null).X; } }
             public void ReleaseAt(int aX) { OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, aX, 5, 0)); }
+            public void PressAt(int aX) { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, aX, 5, 0)); }
         }
 
         private static ProbeTrackBar TrackBar(ScaleType aScale)
@@ -41,6 +42,27 @@ namespace PDFCreactiveDoc.Tests
             Assert.Equal(100, lLog.Position);
             lLog.ReleaseAt(0 + 5);
             Assert.Equal(0, lLog.Position);
+
+            // Position set before the size and the thumb image, as a designer does.
+            ProbeTrackBar lLate = new ProbeTrackBar { MinValue = 0, MaxValue = 100, Position = 30, Size = new Size(110, 10) };
+            lLate.ThumbImage = new Bitmap(10, 10);
+            Assert.Equal(30, lLate.Position);
+            Assert.Equal(30, lLate.ThumbX);
+        }
+
+        [Fact]
+        public void TrackBarKeepsTheMouseWhileDraggingAndLetsGoOnRelease()
+        {
+            using (Form lForm = new Form())
+            {
+                ProbeTrackBar lTrackBar = TrackBar(ScaleType.Linear);
+                lForm.Controls.Add(lTrackBar);
+                lForm.Show();
+                lTrackBar.PressAt(20);
+                Assert.True(lTrackBar.Capture);
+                lTrackBar.ReleaseAt(40);
+                Assert.False(lTrackBar.Capture);
+            }
         }
 
         [Fact]
@@ -186,6 +208,26 @@ namespace PDFCreactiveDoc.Tests
             lPanel.Color1 = Color.Blue;
             lPanel.Color2 = Color.Blue;
             Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)lPanel.Image).GetPixel(10, 10).ToArgb());
+        }
+
+        private static int Pixel(Control aControl)
+        {
+            using (Bitmap lBitmap = new Bitmap(aControl.Width, aControl.Height))
+            {
+                aControl.DrawToBitmap(lBitmap, new Rectangle(Point.Empty, aControl.Size));
+                return lBitmap.GetPixel(aControl.Width / 2, aControl.Height / 2).ToArgb();
+            }
+        }
+
+        [Fact]
+        public void GradientButtonTakesColoursBeforeItHasASizeAndShowsEachNewGradient()
+        {
+            acGradientButton lButton = new acGradientButton { NormalColor1 = Color.Red, NormalColor2 = Color.Red };
+            lButton.Size = new Size(20, 10);
+            Assert.Equal(Color.Red.ToArgb(), Pixel(lButton));
+            lButton.NormalColor1 = Color.Blue;
+            lButton.NormalColor2 = Color.Blue;
+            Assert.Equal(Color.Blue.ToArgb(), Pixel(lButton));
         }
 
         [Fact]

@@ -215,6 +215,7 @@ namespace Cyritra.acControls
 				Brush br= new SolidBrush(BackColor);
 				Rectangle rect= new Rectangle(0,0,Width,Height);
 				g.FillRectangle(br, rect);
+				br.Dispose();
 			}
 			
 
@@ -232,6 +233,7 @@ namespace Cyritra.acControls
 					g.DrawRectangle(p, new Rectangle(0,0,Size.Width - 1, Size.Height - 1));
 				else
 					g.DrawRectangle(p, new Rectangle(1,1,Size.Width - 1, Size.Height - 1));
+				p.Dispose();
 			}
 
 			// draw the string
@@ -241,8 +243,10 @@ namespace Cyritra.acControls
 				SmoothingMode sMode= g.SmoothingMode;
 				g.SmoothingMode= SmoothingMode.AntiAlias;
 				// Disabled text is drawn in cDisabledColor instead of ForeColor.
-				g.DrawString(this.Text, this.Font, Enabled? new SolidBrush(ForeColor) : new SolidBrush(cDisabledColor),
+				Brush textBrush= Enabled? new SolidBrush(ForeColor) : new SolidBrush(cDisabledColor);
+				g.DrawString(this.Text, this.Font, textBrush,
 					pos.X, pos.Y);
+				textBrush.Dispose();
 				g.SmoothingMode= sMode;
 			}
 

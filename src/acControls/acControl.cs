@@ -25,7 +25,7 @@ namespace Cyritra.acControls
 		public acControl()
 		{
 			InitializeComponent();
-			fToolTip= new ToolTip();
+			fToolTip= new ToolTip(components);
 			fToolTip.ToolTipTitle= "";
 			fMouseHoverEnabled= true;
 			fSimulateDisabled= true;
@@ -105,6 +105,7 @@ namespace Cyritra.acControls
 
 			// draw the image
 			aGraphics.DrawImage(aImage, rect, 0, 0, aImage.Width, aImage.Height, GraphicsUnit.Pixel, attrs);
+			attrs.Dispose();
 		}
 
 		#endregion

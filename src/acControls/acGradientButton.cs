@@ -113,25 +113,36 @@ namespace Cyritra.acControls
 				);
 
 			gr.FillRectangle(br, base.ClientRectangle);
+			br.Dispose();
 			gr.Dispose();
 		}
 
 		/// <summary>
-		/// Makes a fresh bitmap on every colour, direction or size change; fCurrentImage keeps
-		/// pointing at the earlier bitmap until the state or mode changes.
+		/// Makes a fresh bitmap on every colour, direction or size change, releases the earlier one
+		/// and shows the new one at once. A button with no area gets its bitmaps once it is sized.
 		/// </summary>
 		private void UpdatePushedGradient()
 		{
 			base.fDrawGraphics= true;
+			if (Width == 0 || Height == 0)
+				return;
+			if (fImageDown != null)
+				fImageDown.Dispose();
 			base.fImageDown= new Bitmap(Width, Height);
 			this.DrawGradient(fImageDown, this.PushedColor1, this.PushedColor2, this.GradientDirection);
+			ButtonState= InnerButtonState;
 		}
 
 		private void UpdateNormalGradient()
 		{
 			base.fDrawGraphics= true;
+			if (Width == 0 || Height == 0)
+				return;
+			if (fImageUp != null)
+				fImageUp.Dispose();
 			base.fImageUp= new Bitmap(Width, Height);
 			this.DrawGradient(fImageUp, this.NormalColor1, this.NormalColor2, this.GradientDirection);
+			ButtonState= InnerButtonState;
 		}
 
 	}

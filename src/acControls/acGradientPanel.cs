@@ -40,6 +40,7 @@ namespace Cyritra.acControls
                     (fGradientMode == GradientDirection.Vertical ? System.Drawing.Drawing2D.LinearGradientMode.Vertical : System.Drawing.Drawing2D.LinearGradientMode.Horizontal));
 
                 graph.FillRectangle(LGBrush, this.ClientRectangle);
+                LGBrush.Dispose();
                 graph.Dispose();
             }
         }
@@ -55,7 +56,7 @@ namespace Cyritra.acControls
             {
                 fColor1 = value;
                 // Clears the cache so the next paint or Image read rebuilds the gradient.
-                fBackGroundImage = null;
+                ClearGradientImage();
                 this.Refresh();
             }
 
@@ -67,7 +68,7 @@ namespace Cyritra.acControls
             set
             {
                 fColor2 = value;
-                fBackGroundImage = null;
+                ClearGradientImage();
                 this.Refresh();
             }
 
@@ -79,7 +80,7 @@ namespace Cyritra.acControls
             set               
             {
                 fGradientMode = value;
-                fBackGroundImage = null;
+                ClearGradientImage();
                 this.Refresh();
             
             }
@@ -89,8 +90,15 @@ namespace Cyritra.acControls
         protected override void OnResize(EventArgs e)
         {
             // The cached bitmap keeps the old size, so it is dropped before the base resize logic.
-            fBackGroundImage = null;
+            ClearGradientImage();
             base.OnResize(e);
+        }
+
+        private void ClearGradientImage()
+        {
+            if (fBackGroundImage != null)
+                fBackGroundImage.Dispose();
+            fBackGroundImage = null;
         }
         #region IHasImage Members
 

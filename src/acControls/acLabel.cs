@@ -44,11 +44,13 @@ namespace Cyritra.acControls
 					Brush br= new SolidBrush(BackColor);
 					Rectangle rect= new Rectangle(0,0,Width,Height);
 					g.FillRectangle(br, rect);
+					br.Dispose();
 				}
 			} else {
 				Brush br= new SolidBrush(BackColor);
 				Rectangle rect= new Rectangle(0,0,Width,Height);
 				g.FillRectangle(br, rect);
+				br.Dispose();
 			}
 
 			// Get text rendering font
@@ -56,7 +58,8 @@ namespace Cyritra.acControls
 
 			// Render text
 			g.SmoothingMode= System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-			g.DrawString(Text, font, new SolidBrush(ForeColor), new Point());
+			Brush textBrush= new SolidBrush(ForeColor);
+			g.DrawString(Text, font, textBrush, new Point());
 
 			// Render text underline
 			Pen underlinePen= new Pen(acColorConstants.UNDERLINE_PEN_COLOR, 1);
@@ -66,6 +69,9 @@ namespace Cyritra.acControls
 				font.Height + 1);
 
 			// Free resources
+			underlinePen.Dispose();
+			textBrush.Dispose();
+			font.Dispose();
 			g.Dispose();
 		}
 

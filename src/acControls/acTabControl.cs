@@ -68,7 +68,8 @@ namespace Cyritra.acControls
         }
         protected override void OnPaint(PaintEventArgs e)
         {
-            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), 0, 0, this.Width, this.Height);
+            using (SolidBrush lBrush = new SolidBrush(this.BackColor))
+                e.Graphics.FillRectangle(lBrush, 0, 0, this.Width, this.Height);
         }
 
         public acTabControl()
@@ -299,11 +300,13 @@ namespace Cyritra.acControls
             foreach(Control lButton in facButtons.Values)
             {
                 this.Controls.Remove(lButton);
+                lButton.Dispose();
             }
             facButtons.Clear();
             foreach(Control lPanel in fPanels.Values)
             {
                 this.Controls.Remove(lPanel);
+                lPanel.Dispose();
             }
             if(fPanels != null)
             {

@@ -177,9 +177,9 @@ namespace Cyritra.acControls
 				fThumbXMin = (fThumbImage.Width / 2);
 			}
 
-            // Position is recomputed from the current thumb X, so a resize can change Position and
-            // raise PositionChanged.
-            UpdatePosition();
+            // The thumb X is recomputed from the current Position, so a resize or a later thumb
+            // image keeps the value already set.
+            Position = fPosition;
 		}
 
         ///<summary>Accessors for the thumb images</summary>
@@ -266,6 +266,7 @@ namespace Cyritra.acControls
 
                     Rectangle r = new Rectangle(0, 0, Width, Height);
                     g.FillRectangle(brush, r);
+                    brush.Dispose();
                 }
             }
             else
@@ -275,6 +276,7 @@ namespace Cyritra.acControls
                 Rectangle r = new Rectangle(0, 0, Width, Height);
 
                 g.FillRectangle(brush, r);
+                brush.Dispose();
             } 
 
             if (BackgroundImage != null)
@@ -287,7 +289,10 @@ namespace Cyritra.acControls
                 Brush brush = null;
                 if (Enabled) brush = new SolidBrush(ForeColor);
                 else brush = new SolidBrush(cDisabledColor);
-                g.DrawLine(new Pen(brush), new Point(0, ClientSize.Height / 2), new Point(ClientSize.Width, ClientSize.Height / 2));
+                Pen pen = new Pen(brush);
+                g.DrawLine(pen, new Point(0, ClientSize.Height / 2), new Point(ClientSize.Width, ClientSize.Height / 2));
+                pen.Dispose();
+                brush.Dispose();
             }
 
             // Draw the thumb
@@ -300,6 +305,7 @@ namespace Cyritra.acControls
             pe.Graphics.DrawImage (b, 0, 0);
 
             g.Dispose ();
+            b.Dispose ();
 
             base.OnPaint(pe);
         }
@@ -339,8 +345,9 @@ namespace Cyritra.acControls
             try
             {
 			fTracking = true;
-			// Clicking also jumps the thumb to the cursor, not only dragging.
-			this.Capture = false;
+			// Clicking also jumps the thumb to the cursor, not only dragging. Capture keeps the
+			// mouse up arriving here even when it is released outside the control.
+			this.Capture = true;
 			this.UpdateThumbX (e.X);			
 			this.Refresh ();
             }

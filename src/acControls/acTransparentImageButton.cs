@@ -234,9 +234,11 @@ namespace Cyritra.acControls
 	                    				imageWidth,
 	                    				GraphicsUnit.Pixel,
 	                    				attrs);
+						attrs.Dispose();
                     }
 					else
 						g.DrawImage(fTransparentIcon, center_x, center_y, imageHeight, imageWidth);
+					g.Dispose();
 				}
 			}
 			return returnedImage;
