@@ -69,7 +69,7 @@ namespace PDFCreactiveDoc.Net
 					thisNode.theString= tmp.Trim();
 					// With no digits after the slash, numberStr is empty and Convert.ToDecimal
 					// throws.
-					thisNode.theEnumVal= Convert.ToDecimal(numberStr);
+					thisNode.theEnumVal= Convert.ToDecimal(numberStr, System.Globalization.CultureInfo.InvariantCulture);
 					thisNode.next= new StringsLinkedList();
 					thisNode= thisNode.next;
 				}
