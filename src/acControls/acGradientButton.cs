@@ -118,8 +118,9 @@ namespace Cyritra.acControls
 		}
 
 		/// <summary>
-		/// Makes a fresh bitmap on every colour, direction or size change, releases the earlier one
-		/// and shows the new one at once. A button with no area gets its bitmaps once it is sized.
+		/// Makes a fresh bitmap on every colour, direction or size change and releases the earlier
+		/// one; the next paint picks the new one for the button's state. A button with no area gets
+		/// its bitmaps once it is sized.
 		/// </summary>
 		private void UpdatePushedGradient()
 		{
@@ -130,7 +131,8 @@ namespace Cyritra.acControls
 				fImageDown.Dispose();
 			base.fImageDown= new Bitmap(Width, Height);
 			this.DrawGradient(fImageDown, this.PushedColor1, this.PushedColor2, this.GradientDirection);
-			ButtonState= InnerButtonState;
+			fCurrentImage= null;
+			Invalidate();
 		}
 
 		private void UpdateNormalGradient()
@@ -142,7 +144,8 @@ namespace Cyritra.acControls
 				fImageUp.Dispose();
 			base.fImageUp= new Bitmap(Width, Height);
 			this.DrawGradient(fImageUp, this.NormalColor1, this.NormalColor2, this.GradientDirection);
-			ButtonState= InnerButtonState;
+			fCurrentImage= null;
+			Invalidate();
 		}
 
 	}
