@@ -219,7 +219,7 @@ namespace Cyritra.acPropDlg
 
 
 
-	public class acComboBox : selneVioControl, IacEnumEditor, IacPropertyEditor
+	public class acComboBox : acUserControl, IacEnumEditor, IacPropertyEditor
 	{
 		bool fReadOnly;
 		int fInitialValue;

@@ -14,7 +14,7 @@ namespace Cyritra.acPropDlg
     /// fValues[i] is the value that fButtons[i] stands for, and that correspondence depends on the
     /// Reverse call in InitButtons.
     /// </summary>
-    public class acButtonsSelector : selneVioControl, IacEnumEditor, IacPropertyEditor
+    public class acButtonsSelector : acUserControl, IacEnumEditor, IacPropertyEditor
     {
         private bool fReadOnly;
         private acAttribute facAttribute;

@@ -10,7 +10,7 @@ namespace Cyritra.acPropDlg
     /// <summary>
     /// Edits a boolean attribute with one check box and writes the new state back to it.
     /// </summary>
-    public class acCheckBox : selneVioControl, IacBoolEditor, IacPropertyEditor
+    public class acCheckBox : acUserControl, IacBoolEditor, IacPropertyEditor
     {
         private bool fReadOnly;
         private acAttribute facAttribute;

@@ -5,7 +5,7 @@ using Cyritra.acControls;
 
 namespace Cyritra.acPropDlg
 {
-    public partial class acColorSelector : selneVioControl, IacColorEditor, IacPropertyEditor
+    public partial class acColorSelector : acUserControl, IacColorEditor, IacPropertyEditor
     {
         /// <summary>
         /// Builds the label and button that every member below forwards to.

@@ -8,7 +8,7 @@ using ACPDFCREACTIVEX;
 
 namespace Cyritra.acPropDlg
 {
-    public partial class acFontSelector : selneVioControl, IacFontEditor, IacPropertyEditor
+    public partial class acFontSelector : acUserControl, IacFontEditor, IacPropertyEditor
     {
         private bool fReadOnly;
         private string fInitialValue;

@@ -7,7 +7,7 @@ using ACPDFCREACTIVEX;
 
 namespace Cyritra.acPropDlg
 {
-    public class acNumericUpDown : selneVioControl,
+    public class acNumericUpDown : acUserControl,
         IacIntEditor, IacPropertyEditor, IacFloatEditor
     {
         #region Designer Code

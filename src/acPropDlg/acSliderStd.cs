@@ -10,7 +10,7 @@ namespace Cyritra.acPropDlg
     /// Slider paired with a number box for integer or single attributes; the two controls are kept
     /// in step.
     /// </summary>
-    public class acSliderStd : selneVioControl, IacFloatEditor, IacPropertyEditor, IacIntEditor
+    public class acSliderStd : acUserControl, IacFloatEditor, IacPropertyEditor, IacIntEditor
     {
         private bool fReadOnly;
         private double fInitialValue;

@@ -8,7 +8,7 @@ namespace Cyritra.acPropDlg
     /// <summary>
     /// Group heading: bold text with a line drawn beneath it.
     /// </summary>
-    public class acSplitter : selneVioControl
+    public class acSplitter : acUserControl
     {
         private System.ComponentModel.IContainer components;
 

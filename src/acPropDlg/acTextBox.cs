@@ -10,7 +10,7 @@ namespace Cyritra.acPropDlg
     /// Labelled editor for one acAttribute. Every text change is written to the attribute and
     /// reported through ChangeAttributeValue.
     /// </summary>
-    public class acTextBox : selneVioControl, IacTextEditor, IacPropertyEditor
+    public class acTextBox : acUserControl, IacTextEditor, IacPropertyEditor
     {
         private bool fReadOnly;
         private acAttribute facAttribute;

@@ -5,13 +5,17 @@ using System.ComponentModel;
 
 namespace Cyritra.acPropDlg
 {
-	public class selneVioControl : UserControl, acControls.IHasImage
+	/// <summary>
+	/// Base of the property editors and group headings: it paints the part of its parent's image
+	/// that it covers, or its BackColor, and its own children copy their background from it.
+	/// </summary>
+	public class acUserControl : UserControl, acControls.IHasImage
 	{
     System.Drawing.Image fBackGroundImage;
     System.Drawing.Image fBackGroundSource;
     System.Drawing.Color fBackGroundColor;
     #region "Constructor/Destructors"
-    public selneVioControl()
+    public acUserControl()
     {
       InitializeComponent();
     }
@@ -39,10 +43,10 @@ namespace Cyritra.acPropDlg
     {
         this.SuspendLayout();
         // 
-        // selneVioControl
+        // acUserControl
         // 
         this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.Name = "selneVioControl";
+        this.Name = "acUserControl";
         this.ResumeLayout(false);
 
     }
