@@ -178,16 +178,14 @@ namespace Cyritra.acControls
 
 			if (fTransparentIcon != null)
 			{
-				// The local names are swapped: imageHeight holds the icon width and imageWidth its
-				// height. They are used consistently as width, height below.
-				int imageHeight = fTransparentIcon.Width, imageWidth = fTransparentIcon.Height;
+				int imageWidth = fTransparentIcon.Width, imageHeight = fTransparentIcon.Height;
 
 				// Returns null when the control is smaller than the icon, so the state then shows
 				// no image.
-				if (this.Width >= imageHeight && this.Height >= imageWidth)
+				if (this.Width >= imageWidth && this.Height >= imageHeight)
 				{
-					int center_x = ((this.Width - imageHeight) / 2) + this.fNonTranspImageLeftPadding;
-					int center_y = ((this.Height - imageWidth) / 2) + this.fNonTranspImageTopPadding;
+					int center_x = ((this.Width - imageWidth) / 2) + this.fNonTranspImageLeftPadding;
+					int center_y = ((this.Height - imageHeight) / 2) + this.fNonTranspImageTopPadding;
 
 					returnedImage = new Bitmap(this.Width, this.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 					Graphics g = Graphics.FromImage(returnedImage);
@@ -227,17 +225,17 @@ namespace Cyritra.acControls
 	                    attrs.SetColorMatrix(matrix);
 
 	                    g.DrawImage(fTransparentIcon, 
-	                    				new Rectangle(center_x, center_y, imageHeight, imageWidth),
+	                    				new Rectangle(center_x, center_y, imageWidth, imageHeight),
 	                    				0,
 	                    				0,
-	                    				imageHeight,
 	                    				imageWidth,
+	                    				imageHeight,
 	                    				GraphicsUnit.Pixel,
 	                    				attrs);
 						attrs.Dispose();
                     }
 					else
-						g.DrawImage(fTransparentIcon, center_x, center_y, imageHeight, imageWidth);
+						g.DrawImage(fTransparentIcon, center_x, center_y, imageWidth, imageHeight);
 					g.Dispose();
 				}
 			}
