@@ -126,7 +126,6 @@ namespace Cyritra.acPropDlg
         {
             fReadOnly = aReadOnly;
             fEventsEnabled = false;
-            EAttributeTypes lattributeType = (EAttributeTypes)aacAttribute.Type;
             facAttribute = aacAttribute;
             fInitialValue = (bool)aacAttribute.Value;
             

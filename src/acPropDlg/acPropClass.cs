@@ -46,8 +46,7 @@ namespace Cyritra.acPropDlg
         {
             try
             {
-                System.Drawing.Image result = acTools.GetResourceImage(aTabName);
-                return result;
+                return acTools.GetResourceImage(aTabName);
             }
             catch
             {
@@ -59,7 +58,7 @@ namespace Cyritra.acPropDlg
         /// Remembers the tab the user picked so it can be reselected when another object is shown.
         /// Changes made while BuildTabs fills the control are ignored through fUpdatingTabControl.
         /// </summary>
-        private void fTabControl_SelectedIndexChanged(object sender, EventArgs e)
+        private void fTabControl_SelectedCategoryChanged(object sender, EventArgs e)
         {
             if (sender is acTabControl)
             {
@@ -158,7 +157,7 @@ namespace Cyritra.acPropDlg
                     if (fTabControl != null)
                         fTabControl.Dispose();
                     fTabControl = facPropCtrl.TabControl;
-                    fTabControl.SelectedCategoryChanged += new EventHandler(fTabControl_SelectedIndexChanged);
+                    fTabControl.SelectedCategoryChanged += new EventHandler(fTabControl_SelectedCategoryChanged);
                     fTabControl.Disposed += new EventHandler(fTabControl_Disposed);
                     fTabControl.Clear();
                 }
@@ -234,8 +233,6 @@ namespace Cyritra.acPropDlg
                     fAttrByCategory.Clear();
                     if (fObject != null)
                     {
-                        int aTabCount = 0;
-                        ImageList aImageList = new ImageList();
                         List<string> aCategories = new List<string>();
                         // Attributes without metadata are skipped. A failure on one attribute is
                         // swallowed so the rest still appear.
@@ -255,7 +252,6 @@ namespace Cyritra.acPropDlg
                                     // Tabs follow the order in which each category is first met.
                                     if (!fAttrByCategory.ContainsKey(tabName))
                                     {
-                                        aTabCount++;
                                         fAttrByCategory[tabName] = new List<acAttribute>();
                                         aCategories.Add(tabName);
                                     }
@@ -471,14 +467,13 @@ namespace Cyritra.acPropDlg
             aPropEditor = null;
             aAttributeGroup = EAttributeGroups.None;
 
-            bool aReadOnly = false;
+            bool aHidden = false;
             EGuiEditors aEditorType = EGuiEditors.acTextBox;
             
-            // On failure only the defaults are kept, and aReadOnly stays false.
+            // On failure only the defaults are kept, and aHidden stays false.
             try
             {
-                EAttributeTypes aAttributeType = (EAttributeTypes)aacAttribute.Type;
-                aReadOnly = ((aacAttribute.Options & 1) == 1);
+                aHidden = ((aacAttribute.Options & (int)EAttributeOptions.ATTR_HIDDEN) != 0);
             }
             catch (Exception)
             {
@@ -487,7 +482,7 @@ namespace Cyritra.acPropDlg
             }
 
             acAttributeData aAttrData = acAttributeData.GetAttributeData(aacAttribute.Name, (EAttributeTypes)aacAttribute.Type);
-            if (!aReadOnly && aAttrData != null)
+            if (!aHidden && aAttrData != null)
             {
                 aEditorType = aAttrData.GuiEditor;
                     switch (aEditorType)
@@ -534,7 +529,7 @@ namespace Cyritra.acPropDlg
                     // A failing Init is swallowed so the editor is still shown with its label.
                     try
                     {
-                        bool aReadOnlyProp = ((aacAttribute.Options & 2) == 2);
+                        bool aReadOnlyProp = ((aacAttribute.Options & (int)EAttributeOptions.ATTR_READONLY) != 0);
                         if (aAttrData != null)
                         {
                             // Bounds come from metadata; the slider treats min 0 with max 0 as
