@@ -204,7 +204,7 @@ namespace Cyritra.acPropDlg
                 return false;
 
             aFontString = aFont.Name + ",";
-            aFontString += Convert.ToString((float)aFont.Size, System.Globalization.CultureInfo.InvariantCulture) + ",";
+            aFontString += Convert.ToString(aFont.Size, System.Globalization.CultureInfo.InvariantCulture) + ",";
 
             // Bold is written as weight 700 and anything else as 400. No other weights are
             // produced.

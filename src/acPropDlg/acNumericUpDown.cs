@@ -165,8 +165,8 @@ namespace Cyritra.acPropDlg
                 if (fReadOnly == false)
                 {
                     DisableEvents();
-                    fNumericUpDown.Value = (decimal)value;
-                    SetAttributeValue((decimal)value);
+                    fNumericUpDown.Value = value;
+                    SetAttributeValue(value);
                     EnableEvents();
                 }
             }
@@ -266,7 +266,7 @@ namespace Cyritra.acPropDlg
             }
             // The limits are set before the value because NumericUpDown rejects a value outside
             // Minimum..Maximum. An initial value outside the limits throws.
-            fNumericUpDown.Value = (decimal)(double)fInitialValue;
+            fNumericUpDown.Value = (decimal)fInitialValue;
             fNumericUpDown.Enabled = !fReadOnly;
             EnableEvents();
         }

@@ -71,7 +71,7 @@ namespace Cyritra.acPropDlg
             if (fEventsEnabled)
             {
                 fEventsEnabled = false;
-                fNumericUpDown.Value = (decimal)fTrackBar.Position;
+                fNumericUpDown.Value = fTrackBar.Position;
                 UpdateAttribute((double)fNumericUpDown.Value);
                 fEventsEnabled = true;
             }
@@ -101,10 +101,10 @@ namespace Cyritra.acPropDlg
             set
             {
                 DisableEvents();
-                fNumericUpDown.Value = (int)Math.Round((double)value);
-                fTrackBar.Position = (int)Math.Round((double)value);
+                fNumericUpDown.Value = value;
+                fTrackBar.Position = value;
                 EnableEvents();
-                UpdateAttribute((double)value);
+                UpdateAttribute(value);
             }
             get
             {
