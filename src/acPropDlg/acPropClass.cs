@@ -356,7 +356,7 @@ namespace Cyritra.acPropDlg
             {
                 // The resource name depends only on the image type, so every category gets the
                 // same UP, DOWN or HOVER bitmap. A missing resource gives a null entry.
-                System.IO.Stream aStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Cyritra.acControls.TabImages." + "TabButton" + "_" + aImageType.ToString() + "_v5.5.bmp");
+                System.IO.Stream aStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(acTools.cPrefixForTabImages + "TabButton_" + aImageType.ToString() + "_v5.5.bmp");
                 // Copied into a second Bitmap because GDI+ needs the source stream to stay open
                 // for a bitmap created from it, and the stream is closed next.
                 System.Drawing.Bitmap aSource = new System.Drawing.Bitmap(aStream);

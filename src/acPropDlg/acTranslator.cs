@@ -50,7 +50,7 @@ namespace Cyritra.acPropDlg
     /// </summary>
     public class acTranslator
     {
-        private const string fLanguage = "eng";
+        private const string cLanguage = "eng";
 
         private static Dictionary<string, string> fCategories;
         private static Dictionary<string, string> fGroups;
@@ -76,28 +76,28 @@ namespace Cyritra.acPropDlg
             try
             {
                 Assembly lAssemblyBase = Assembly.GetExecutingAssembly();
-                object theDatas;
+                object lData;
                 string lEmbeddedName="";
                 // Categories come from the root prefix with no language, e.g.
                 // "Cyritra.acControls.categories.xml". The others are per-language, e.g.
                 // "Cyritra.acControls.Strings.groups.eng.xml".
                 if(aClassification == EClassification.categories)
                 {
-                    lEmbeddedName = "Cyritra.acControls." + aClassification.ToString() + ".xml";
+                    lEmbeddedName = acTools.cPrefixForRoot + aClassification.ToString() + ".xml";
                 }
                 else
                 {
-                    lEmbeddedName = "Cyritra.acControls.Strings." + aClassification.ToString() + "." + fLanguage + ".xml";
+                    lEmbeddedName = acTools.cPrefixForStrings + aClassification.ToString() + "." + cLanguage + ".xml";
                 }
                 reader = lAssemblyBase.GetManifestResourceStream(lEmbeddedName);
                 System.Xml.XmlTextReader lXmlText = new System.Xml.XmlTextReader(reader);
                 // Without a resolver, no external DTD or entities are fetched while parsing.
                 lXmlText.XmlResolver = null;
                 System.Xml.Serialization.XmlSerializer deserializer = new System.Xml.Serialization.XmlSerializer(typeof(List<Tuple>));
-                theDatas = deserializer.Deserialize(lXmlText);
-                if (theDatas != null)
+                lData = deserializer.Deserialize(lXmlText);
+                if (lData != null)
                 {
-                    return (List<Tuple>)theDatas;
+                    return (List<Tuple>)lData;
                 }
                 else
                 {
@@ -118,14 +118,14 @@ namespace Cyritra.acPropDlg
         /// </summary>
         private static Dictionary<string, string> LoadDictionary(EClassification aClassification)
         {
-            List<Tuple> lvalue = LoadList(aClassification);
-            Dictionary<string, string> ldico = new Dictionary<string, string>();
-            foreach (Tuple loneOne in lvalue)
+            List<Tuple> lTuples = LoadList(aClassification);
+            Dictionary<string, string> lDictionary = new Dictionary<string, string>();
+            foreach (Tuple lTuple in lTuples)
             {
-                if(!ldico.ContainsKey(loneOne.Key))
-                    ldico.Add(loneOne.Key, loneOne.Value);
+                if(!lDictionary.ContainsKey(lTuple.Key))
+                    lDictionary.Add(lTuple.Key, lTuple.Value);
             }
-            return ldico;
+            return lDictionary;
         }
 
         public static string GetCategoryName(string aCategoryName)
