@@ -36,7 +36,7 @@ namespace Cyritra.acControls
 		/// <summary>
 		/// Subclasses choose where the current image sits inside the control.
 		/// </summary>
-		abstract protected Point GetImagePosition(Image fActiveImage);
+		abstract protected Point GetImagePosition(Image aActiveImage);
 
 		protected override void OnPaint(PaintEventArgs pe)
 		{

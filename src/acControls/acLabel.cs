@@ -31,8 +31,8 @@ namespace Cyritra.acControls
 			Doublebuffer.Dispose();
 		}
 
-		private void DrawBitmap(Bitmap _Bitmap) {
-			Graphics g= Graphics.FromImage(_Bitmap);
+		private void DrawBitmap(Bitmap aBitmap) {
+			Graphics g= Graphics.FromImage(aBitmap);
 
 			// Copy parent image, if any
 			if (Parent is IHasImage) {

@@ -259,7 +259,7 @@ namespace Cyritra.acControls
         /// category. The event is raised after SelectCategory, so handlers already see the new
         /// SelectedCategory. It is raised even when the same tab is clicked again.
         /// </summary>
-        private void _acImageButton_Click(object sender, EventArgs e)
+        private void TabButton_Click(object sender, EventArgs e)
         {
             string lCategory = (sender as acButton).Name;
             SelectCategory(lCategory);
@@ -368,7 +368,7 @@ namespace Cyritra.acControls
                             lGradientButton.NormalColor1 = fTabButtonNormalGradientColor1;
                             lGradientButton.NormalColor2 = fTabButtonNormalGradientColor2;
                         }
-                        lButton.Click += new EventHandler(_acImageButton_Click);
+                        lButton.Click += new EventHandler(TabButton_Click);
                         lButton.PaintBorders = false;
                         lButton.Name = lCategory;
                         lButton.Width = fTabButtonsWidth;

@@ -133,7 +133,7 @@ namespace Cyritra.acPropDlg
                 this.Controls.Add(lButton);
                 lButton.Parent = this;
                 // Magenta pixels in the images are treated as transparent.
-                lButton.TransparentColor = Color.FromArgb(255, 0, 255);
+                lButton.TransparentColor = Color.Magenta;
                 lButton.Transparent = true;
                 lButton.Enabled = !fReadOnly;
                 fButtons.Add(lButton);
@@ -211,11 +211,11 @@ namespace Cyritra.acPropDlg
         /// The resource key has the form attribute_alias_imagetype. When the lookup fails this
         /// returns null, and the button falls back to a 50x23 text button.
         /// </summary>
-        private Image GetImage(string aAttributeName,string _Alias, ImageType imageType)
+        private Image GetImage(string aAttributeName, string aAlias, ImageType aImageType)
         {
             try
             {
-                return acTools.GetResourceImage(aAttributeName + "_" + _Alias + "_" + imageType.ToString());
+                return acTools.GetResourceImage(aAttributeName + "_" + aAlias + "_" + aImageType.ToString());
             }
             catch { }
             return null;

@@ -168,13 +168,13 @@ namespace Cyritra.acPropDlg
             if (fFontDialog.ShowDialog() == DialogResult.OK)
             {
                 fValue = fFontDialog.Font;
-                string strFont;
+                string lFontString;
                 // The attribute is written and listeners are notified only when the font converts
                 // to text. If the dialog is cancelled, nothing changes.
-                if (ParseFontToStr(fValue, out strFont) == true)
+                if (ParseFontToStr(fValue, out lFontString) == true)
                 {
                     fbSelectFont.Font = fValue;
-                    facAttribute.Value = strFont;
+                    facAttribute.Value = lFontString;
                     if (ChangeAttributeValue != null)
                     {
                         ChangeAttributeValue(facAttribute);
@@ -199,7 +199,7 @@ namespace Cyritra.acPropDlg
         private bool ParseFontToStr(Font aFont, out string aFontString)
         {
             aFontString = "";
-            string _astring = "";
+            string lField = "";
             if (aFont == null)
                 return false;
 
@@ -208,14 +208,14 @@ namespace Cyritra.acPropDlg
 
             // Bold is written as weight 700 and anything else as 400. No other weights are
             // produced.
-            _astring = aFont.Bold == true ? "700" : "400";
-            aFontString += _astring + ",";
+            lField = aFont.Bold == true ? "700" : "400";
+            aFontString += lField + ",";
 
-            _astring = aFont.Italic == true ? "1" : "0";
-            aFontString += _astring + ",";
+            lField = aFont.Italic == true ? "1" : "0";
+            aFontString += lField + ",";
 
-            _astring = aFont.Underline == true ? "1" : "0";
-            aFontString += _astring + ",";
+            lField = aFont.Underline == true ? "1" : "0";
+            aFontString += lField + ",";
 
             return true;
         }

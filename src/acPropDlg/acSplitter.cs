@@ -47,10 +47,10 @@ namespace Cyritra.acPropDlg
             {
                 base.Text = value;
                 // Measuring needs a Graphics for this control's window, disposed right after use.
-                Graphics GRAPH = Graphics.FromHwnd(this.Handle);
-                SizeF aSizeF = GRAPH.MeasureString(this.Text, this.Font);
+                Graphics aGraphics = Graphics.FromHwnd(this.Handle);
+                SizeF aSizeF = aGraphics.MeasureString(this.Text, this.Font);
                 this.Height = (int)aSizeF.Height * 3;
-                GRAPH.Dispose();
+                aGraphics.Dispose();
             }
             get
             {
