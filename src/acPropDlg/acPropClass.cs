@@ -203,7 +203,7 @@ namespace Cyritra.acPropDlg
             fTabControl.Visible = true;
         }
 
-        private void acPropClass_Disposed(object sender, EventArgs e)
+        private void container_Disposed(object sender, EventArgs e)
         {
             foreach (Control ctrl in ((Control)sender).Controls)
                 ctrl.Dispose();
@@ -279,7 +279,7 @@ namespace Cyritra.acPropDlg
                             Control container = fTabControl.GetContainer(aCategory);
                             if (container != null)
                             {
-                                container.Disposed += acPropClass_Disposed;
+                                container.Disposed += container_Disposed;
                             }
                         }
                         // Reselect the user's last tab if the new object has it; otherwise the
